@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections;
+
+public class Spawning_obstacle : MonoBehaviour
+{
+    public static bool spawn;
+}
