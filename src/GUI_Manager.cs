@@ -1272,8 +1272,8 @@ public class GUI_Manager : MonoBehaviour
 
         SpaceShipsScrollView.SetActive(true);
         BoostersScrollView.SetActive(false);
+        CheckCoinsforPurchase();
 
-        
         BoostersManager.instance.CheckAndSetButtonInShop();
     }
 
