@@ -1,6 +1,6 @@
 // The scene "Space", built in code as the Unity scene holds it, starting as a player first sees it:
 // the main menu showing, every other panel, the stages and the ships hidden. Art, sounds and prefabs
-// are blank placeholders. Fields that no line of the scripts reads are left empty.
+// are blank placeholders.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -96,6 +96,7 @@ public static class SpaceScene
         mainCamera.tag = "MainCamera";
         mainCamera.AddComponent<Camera>();
         mainCamera.AddComponent<AudioSource>();
+        gm.musicContainer = mainCamera;
         Make("Purchase manager", null, true).AddComponent<PurchaseManager>();
 
         // Ships and the world.
@@ -109,6 +110,7 @@ public static class SpaceScene
         bm.shieldBubble = main.transform.FindChild("shield").gameObject;
         bm.autoPilotCollider = main.transform.FindChild("AutoPilotCollider").gameObject;
         bm._500_meter_object = Panel("500 m dash", null, false);
+        bm.explosionEffect = Prefab("Explosion");
         bm.nukeCollider = Make("Nuke", null, true).AddComponent<BoxCollider>();
         bm.nukeCollider.enabled = false;
 
@@ -118,7 +120,7 @@ public static class SpaceScene
         for (int i = 0; i < stages.Length; i++)
         {
             gm._theme_selector[i] = Panel(stages[i] + " stage", levels, false);
-            GameObject surface = Make("Moving surface", gm._theme_selector[i], true);
+            GameObject surface = Make("MovingSurface", gm._theme_selector[i], true);
             surface.tag = "MovingSurface";
             surface.AddComponent<movingSurface>();
         }
@@ -144,6 +146,9 @@ public static class SpaceScene
         // The shop: ship and booster tabs.
         GameObject shop = gm.ShopPanel = Panel("Shop", canvas, false);
         bm.shopPanelCoinsText = PriceLabel("Shop coins", shop);
+        bm.shopPanelWarning = PriceLabel("Shop warning", shop);
+        bm.spaceshipTab = Make("Ships tab header", shop, true);
+        bm.boostersTab = Make("Boosters tab header", shop, true);
         GameObject shipsTab = gm.SpaceShipsScrollView = bm.spaceshipShopPanel = Panel("Ships tab", shop, true);
         gm.BoostersScrollView = bm.boostersShopPanel = Panel("Boosters tab", shop, false);
         gm.SpaceShipsButoon = Picture("Ships tab button", shop, true);
@@ -168,7 +173,7 @@ public static class SpaceScene
         bm.SelectButtonInShip4 = Panel("Select ship 4", shipsTab, false);
 
         // The run: controls, on-screen labels, boosters.
-        gm._player_controller = Panel("Fly buttons", canvas, false);
+        gm._player_controller = gm._player_controls = Panel("Fly buttons", canvas, false);
         gm.inputPanel = Panel("Fire buttons", canvas, false);
         bm.touchPanel = Make("Touch panel", canvas, true);
         GameObject play = gm._onScreen_panel = Panel("Play screen", canvas, false);
@@ -197,6 +202,24 @@ public static class SpaceScene
         bm.scrollPanel.AddComponent<TweenPosition>();
         bm.rocketPanel = Panel("Rocket booster", bm.scrollPanel, true);
         bm.MachineGunPanel = Panel("Machine gun booster", bm.scrollPanel, true);
+        bm.screen_lifebooster = Make("Life booster", bm.scrollPanel, true);
+        bm.screen_invisibilitybooster = Make("Invisibility booster", bm.scrollPanel, true);
+        bm.screen_nukebooster = Make("Nuke booster", bm.scrollPanel, true);
+        bm.screen_shieldbooster = Make("Shield booster", bm.scrollPanel, true);
+        bm.screen_friendbooster = Make("Friend booster", bm.scrollPanel, true);
+        bm.screen_firebooster = Make("Fire rocket booster", bm.scrollPanel, true);
+        bm.screen_doublecoinbooster = Make("Double coins booster", bm.scrollPanel, true);
+        bm.screen_bulletbooster = Make("Triple bullet booster", bm.scrollPanel, true);
+        bm.screen_slowMobooster = Make("Slow motion booster", bm.scrollPanel, true);
+        bm.screen_heatSeekingmissilebooster = Make("Heat-seeking missile booster", bm.scrollPanel, true);
+        bm.screen_autoPilotbooster = Make("Autopilot booster", bm.scrollPanel, true);
+        bm.screen_rocketbooster = Make("Rocket booster button", bm.rocketPanel, true);
+        bm.screen_500_meter_booster = Make("500 m booster", bm.scrollPanel, true);
+        bm.screen_bombbooster = Make("Bomb booster", bm.scrollPanel, true);
+        bm.screen_machine_gun_booster = Make("Machine gun booster button", bm.MachineGunPanel, true);
+        bm.booster1 = Make("Booster slot 1", play, true);
+        bm.booster2 = Make("Booster slot 2", play, true);
+        bm.booster3 = Make("Booster slot 3", play, true);
 
         // Retry, game over and the stage fade.
         gm._retry_panel = Panel("Retry", canvas, false);
@@ -206,6 +229,7 @@ public static class SpaceScene
         gm._gameOver_coins = Label("Final coins", gm.gameOverPanel);
         gm.YouLoseScreen = Panel("You lose", canvas, false);
         gm.GameOverTabScreen = Panel("Game over tabs", canvas, false);
+        gm.messageBox = Make("Message box", canvas, false).AddComponent<UISprite>();
         gm.fadeInOutObject = Panel("Fade", canvas, false);
         gm.fadeInOutObject.AddComponent<Image>().color = new Color(0, 0, 0, 0);
         gm.fadeInOutObject.AddComponent<FadeObjectInOut>();

@@ -170,15 +170,10 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Timed { owner = this, method = methodName, due = Engine.now + time });
         }
 
-        public Coroutine StartCoroutine(IEnumerator routine)
+        public void StartCoroutine(IEnumerator routine)
         {
             Engine.Step(new Engine.Timed { owner = this, routine = routine });
-            return null;
         }
-    }
-
-    public class Coroutine
-    {
     }
 
     public class Rigidbody : Component
