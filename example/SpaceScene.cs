@@ -14,8 +14,8 @@ public static class SpaceScene
     public static List<UnityEngine.Object> assets;
     public static GameObject obstacle;
 
-    public static readonly string[] boosterProducts = { "LifeBooster", "InvisibilityBooster", "ShieldBooster", "FireRocket", "FriendBooster", "DoubleCoins", "BulletBooster", "SlowMotionBooster", "MissileBooster", "AutoPilot", "RocketBooster", "FiveHundredMeterBooster", "BombBooster", "MachineGunBooster" };
-    public static readonly string[] boosterMethods = { "screen_lifeBoosterButton", "screen_invisibilityBoosterButton", "screen_shieldBooster", "screen_fireRocketBooster", "screen_friendBooster", "screen_doubleCoinBooster", "screen_bulletBooster", "screen_slowmoBooster", "screen_heatseekingmissileBooster", "screen_autopilotBooster", "screen_rocketBooster", "screen_500_Meter_Booster", "screen_Bomb_Booster", "Screen_machineGunBooster" };
+    // Each booster's screen method, in the order of PurchaseManager's booster products.
+    static readonly string[] boosterMethods = { "screen_lifeBoosterButton", "screen_invisibilityBoosterButton", "screen_shieldBooster", "screen_fireRocketBooster", "screen_friendBooster", "screen_doubleCoinBooster", "screen_bulletBooster", "screen_slowmoBooster", "screen_heatseekingmissileBooster", "screen_autopilotBooster", "screen_rocketBooster", "screen_500_Meter_Booster", "screen_Bomb_Booster", "Screen_machineGunBooster" };
 
     static GameObject Make(string name, GameObject parent, bool active)
     {
@@ -245,10 +245,10 @@ public static class SpaceScene
         gm._red_bullet_sound = Asset(new AudioClip(), "red shot sound");
         gm.fireRate = .2f;
         gm.BoosterMethodName = boosterMethods;
-        gm.BoosterTypeSprties = new Sprite[boosterProducts.Length];
-        for (int i = 0; i < boosterProducts.Length; i++)
+        gm.BoosterTypeSprties = new Sprite[boosterMethods.Length];
+        for (int i = 0; i < boosterMethods.Length; i++)
         {
-            gm.BoosterTypeSprties[i] = Asset(new Sprite(), boosterProducts[i]);
+            gm.BoosterTypeSprties[i] = Asset(new Sprite(), boosterMethods[i]);
         }
     }
 }

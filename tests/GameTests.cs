@@ -198,7 +198,7 @@ public class GameTests
         Store.paidProducts.Add("SlowMotionBooster");
         StartRun();
         Assert.Contains("Bought booster", Showing(Do("shop_slowMoBooster")));
-        Assert.Equal("SlowMotionBooster", GUI_Manager.instance.BoughtBooster.sprite.name);
+        Assert.Equal("screen_slowmoBooster", GUI_Manager.instance.BoughtBooster.sprite.name);
         List<string> showing = Showing(Do("ActivateBoughtBooster", "wait 0.2"));
         Assert.DoesNotContain("Bought booster", showing);
         Assert.Contains("Slow motion icon", showing);
