@@ -99,6 +99,7 @@ public class BoostersManager : MonoBehaviour
         boosterCounter = 0;
         _500_MeterBoosterActivated = false;
         onscreenButton_RocketBoosterButton.SetActive(false);
+        rocketPanel.SetActive(true);
         Onscreen_Bombbooster.SetActive(false);
         boosterLeftCounterObeject.SetActive(false);
         _500_meter_score_counter_starting_point = 0;
@@ -130,6 +131,7 @@ public class BoostersManager : MonoBehaviour
         spaceship1.SetActive(false);
         spaceship2.SetActive(false);
         spaceship3.SetActive(false);
+        spaceship4.SetActive(false);
         mainSpaceship.SetActive(false);
     }
     public void BoosterTab()
@@ -143,7 +145,7 @@ public class BoostersManager : MonoBehaviour
     {
         spaceshipShopPanel.SetActive(true);
         boostersShopPanel.SetActive(false);
-        spaceshipTabColor.a = 0.5f;
+        spaceshipTabColor.a = 1;
         boosterTabColor.a = 0.5f;
     }
 
@@ -180,6 +182,7 @@ public class BoostersManager : MonoBehaviour
             if (Controls._total_coins >= 3000)
             {
                 Controls._total_coins -= 3000;
+                resetSpaceship();
                 GM.setPlayer(spaceship1);
                 PlayerPrefs.SetInt("Spaceship_1", 1);
                 PlayerPrefs.SetInt("LastSelectedShip", 1);
@@ -216,6 +219,7 @@ public class BoostersManager : MonoBehaviour
             if (Controls._total_coins >= 7000)
             {
                 Controls._total_coins -= 7000;
+                resetSpaceship();
                 GM.setPlayer(spaceship2);
                 PlayerPrefs.SetInt("Spaceship_2", 1);
                 PlayerPrefs.SetInt("LastSelectedShip", 2);
@@ -252,6 +256,7 @@ public class BoostersManager : MonoBehaviour
             if (Controls._total_coins >= 15000)
             {
                 Controls._total_coins -= 15000;
+                resetSpaceship();
                 GM.setPlayer(spaceship3);
                 PlayerPrefs.SetInt("SpaceshipThree", 1);
                 PlayerPrefs.SetInt("LastSelectedShip", 3);
@@ -285,6 +290,7 @@ public class BoostersManager : MonoBehaviour
             if (Controls._total_coins >= 20000)
             {
                 Controls._total_coins -= 20000;
+                resetSpaceship();
                 GM.setPlayer(spaceship4);
                 PlayerPrefs.SetInt("SpaceshipFour", 1);
                 PlayerPrefs.SetInt("LastSelectedShip", 4);
@@ -809,7 +815,7 @@ public void Screen_machineGunBooster()
 void machineGunDisabler()
 {
     image_machineGun.SetActive(false);
-    MachineGunPanel.SetActive(false);
+    MachineGunPanel.SetActive(true);
     OnScreen_machine_gun_booster.SetActive(false);
     gameObject.GetComponent<GUI_Manager>().isredBulletfire = false;
 }

@@ -205,8 +205,8 @@ public class GUI_Manager : MonoBehaviour
         Application.targetFrameRate = 60;
 
 
-        // Music and sound are set from their saved 0/1 values before the lines below write
-        // isSoundOff again.
+        // Music and sound are set from their saved 0/1 values, and the lines below keep the saved
+        // sound choice.
         CheckMusicAndSound();
         reset();
         //==========================================
@@ -214,8 +214,8 @@ public class GUI_Manager : MonoBehaviour
         HighestDistanceCovered =  PlayerPrefs.GetInt("HighestDistanceCovered");
         
         Controls._total_meter = Score = 0;
-        PlayerPrefs.SetInt("isSoundOff", 0);
-        isSoundOff = false;
+        PlayerPrefs.SetInt("isSoundOff", isSoundOff ? 1 : 0);
+        isSoundOff = PlayerPrefs.GetInt("isSoundOff") == 1;
         Spawning_obstacle.spawn = true;
         isredBulletfire = false;
         isGameOver = false;

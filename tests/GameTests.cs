@@ -94,12 +94,14 @@ public class GameTests
     }
 
     [Fact]
-    public void MusicAndSoundAreSavedAndMusicIsReadBackAtStart()
+    public void MusicAndSoundAreSavedAndBothAreReadBackAtStart()
     {
         Do("Settings_Btn", "musicOnOff", "soundOnOff");
         Assert.Equal(1, PlayerPrefs.GetInt("isMusicOff"));
         Assert.Equal(1, PlayerPrefs.GetInt("isSoundOff"));
         Assert.Contains("Music off", Showing(Do("playAgain", "Settings_Btn")));
+        Assert.Equal(1, PlayerPrefs.GetInt("isSoundOff"));
+        Assert.DoesNotContain("(sound:", Do("playAudio green shot sound"));
         string seen = Do("musicOnOff");
         Assert.DoesNotContain("Music off", Showing(seen));
         Assert.Equal(0, PlayerPrefs.GetInt("isMusicOff"));
@@ -172,6 +174,7 @@ public class GameTests
         StartRun();
         string seen = Do("boosters");
         Assert.Contains("Boosters panel", Showing(seen));
+        Assert.Contains("Machine gun booster", Showing(seen));
         Assert.EndsWith("paused", seen);
         Assert.DoesNotContain("paused", Do("boosters"));
         seen = Do("screen_shieldBooster");
@@ -190,6 +193,7 @@ public class GameTests
         Assert.Contains("Uses left 4", seen);
         Assert.Contains("Bomb button", Showing(seen));
         Assert.DoesNotContain("Rocket button", Showing(seen));
+        Assert.Contains("Rocket booster", Showing(seen));
     }
 
     [Fact]
