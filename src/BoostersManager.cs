@@ -488,7 +488,7 @@ public class BoostersManager : MonoBehaviour
         Instantiate(lifeBoosterSprite, tempPlayer.transform.position, Quaternion.identity);
         // BoosterIsRunning stays true for three seconds after a life is used.
         Invoke("lifeObtainedWait", 3);
-   Controls._total_enemy_destroy++;
+   Controls._total_lives++;
    // Each "...Activated" key is set to 0 when its booster is used.
    PlayerPrefs.SetInt("lifeBoosterActivated", 0);
     }

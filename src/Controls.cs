@@ -7,7 +7,7 @@ public class Controls : MonoBehaviour
     public static float _total_meter;
     public static float totalDistanceCovered;
     // The lives left: the game is over when this reaches 0.
-    public static int _total_enemy_destroy;
+    public static int _total_lives;
     public static bool spawnable_object;
 
     /// <summary>

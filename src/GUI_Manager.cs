@@ -238,7 +238,7 @@ public class GUI_Manager : MonoBehaviour
         CheckLevel();
 
         _total_player_life.text = string.Empty;
-        Controls._total_enemy_destroy = 3;
+        Controls._total_lives = 3;
 
         OpenMainMenuPanel();
 
@@ -542,11 +542,11 @@ public class GUI_Manager : MonoBehaviour
 
         _gameOver_distance.GetComponent<Text>().text = string.Empty + (int)Controls._total_meter;
         _gameOver_coins.GetComponent<Text>().text = string.Empty + Controls._total_coins;
-        _retry_panel_life.GetComponent<Text>().text = string.Empty + Controls._total_enemy_destroy;
+        _retry_panel_life.GetComponent<Text>().text = string.Empty + Controls._total_lives;
 
         if (GameOvercall.PlayerDead == false && hasGameStarted == true && Controls.spawnable_object == true)
         {
-            _total_player_life.GetComponent<Text>().text = string.Empty + Controls._total_enemy_destroy;
+            _total_player_life.GetComponent<Text>().text = string.Empty + Controls._total_lives;
             _total_coins.GetComponent<Text>().text = string.Empty + Controls._total_coins;
 
             int meter;
@@ -586,7 +586,7 @@ public class GUI_Manager : MonoBehaviour
 
 
             // Game over is detected from the life label's text, not the number. The label was set
-            // from Controls._total_enemy_destroy a few lines above in this same frame, so it reads
+            // from Controls._total_lives a few lines above in this same frame, so it reads
             // "0" exactly when that count is 0.
             if (_total_player_life.text.Equals("0"))
             {
@@ -1097,7 +1097,7 @@ public class GUI_Manager : MonoBehaviour
     public void RevivePlayer()
     {
         // An ad revive gives one life. The purchased revive gives three.
-        Controls._total_enemy_destroy = 1;
+        Controls._total_lives = 1;
         ResetGameplayAfterRevive();
     }
 
@@ -1127,7 +1127,7 @@ public class GUI_Manager : MonoBehaviour
         setNewSpaceShip.SetActive(true);
         GameOvercall.PlayerDead = false;
         hasGameStarted = true;
-         _total_player_life.GetComponent<Text>().text = string.Empty + Controls._total_enemy_destroy;
+         _total_player_life.GetComponent<Text>().text = string.Empty + Controls._total_lives;
 
         Controls.spawnable_object = true;
         _gameloading_panel.SetActive(false);
@@ -1151,7 +1151,7 @@ public class GUI_Manager : MonoBehaviour
     {
         
 
-        Controls._total_enemy_destroy = 3;
+        Controls._total_lives = 3;
         ResetGameplayAfterRevive();
     }
 

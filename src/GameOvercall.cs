@@ -33,8 +33,8 @@ public class GameOvercall : MonoBehaviour
     // the game itself.
     void OnTriggerEnter(Collider col)
     {
-        Controls._total_enemy_destroy--;
-        if (Controls._total_enemy_destroy > 0)
+        Controls._total_lives--;
+        if (Controls._total_lives > 0)
         {
             GUI_Manager.instance.RetryMenu();
         }
