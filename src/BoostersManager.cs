@@ -442,7 +442,7 @@ public class BoostersManager : MonoBehaviour
     {
         // Coins are saved as an int, so any fraction in the total is dropped.
         PlayerPrefs.SetInt("Coins", (int)Controls._total_coins);
-        shopPanelCoinsText.GetComponent<UILabel>().text = "" + Controls._total_coins;
+        shopPanelCoinsText.text = "" + Controls._total_coins;
         
     }
 
@@ -780,7 +780,7 @@ public void onscreen_bomb_booster_function()
         nukeCollider.enabled = true;
         Invoke("bombColliderDisabler", 0.2f);
         bombcounter--;
-        boosterLeftCounter.GetComponent<Text>().text = "" + bombcounter;
+        boosterLeftCounter.text = "" + bombcounter;
     }
     else if (bombcounter == 1)
     {

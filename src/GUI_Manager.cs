@@ -374,8 +374,8 @@ public class GUI_Manager : MonoBehaviour
     public void setPlayer(GameObject newSpaceship)
     {
         PlayerPrefs.SetInt("Coins", (int)Controls._total_coins);
-        _total_coins.GetComponent<Text>().text = string.Empty + Controls._total_coins;
-        _gameOver_coins.GetComponent<Text>().text = string.Empty + Controls._total_coins;
+        _total_coins.text = string.Empty + Controls._total_coins;
+        _gameOver_coins.text = string.Empty + Controls._total_coins;
         NumberOfCoinsText.text = string.Empty + Controls._total_coins;
 
 
@@ -485,7 +485,7 @@ public class GUI_Manager : MonoBehaviour
         }
 
 
-        _scoreUI.GetComponent<Text>().text = string.Empty + Score;
+        _scoreUI.text = string.Empty + Score;
 
  
 
@@ -540,14 +540,14 @@ public class GUI_Manager : MonoBehaviour
             }
         }
 
-        _gameOver_distance.GetComponent<Text>().text = string.Empty + (int)Controls._total_meter;
-        _gameOver_coins.GetComponent<Text>().text = string.Empty + Controls._total_coins;
-        _retry_panel_life.GetComponent<Text>().text = string.Empty + Controls._total_lives;
+        _gameOver_distance.text = string.Empty + (int)Controls._total_meter;
+        _gameOver_coins.text = string.Empty + Controls._total_coins;
+        _retry_panel_life.text = string.Empty + Controls._total_lives;
 
         if (GameOvercall.PlayerDead == false && hasGameStarted == true && Controls.spawnable_object == true)
         {
-            _total_player_life.GetComponent<Text>().text = string.Empty + Controls._total_lives;
-            _total_coins.GetComponent<Text>().text = string.Empty + Controls._total_coins;
+            _total_player_life.text = string.Empty + Controls._total_lives;
+            _total_coins.text = string.Empty + Controls._total_coins;
 
             int meter;
             float TempLocalValue;
@@ -581,7 +581,7 @@ public class GUI_Manager : MonoBehaviour
 
 
             meter = (int)Controls._total_meter;
-            _total_meter.GetComponent<Text>().text = meter.ToString();
+            _total_meter.text = meter.ToString();
 
 
 
@@ -1048,7 +1048,7 @@ public class GUI_Manager : MonoBehaviour
         GoogleMobileAd.ShowInterstitialAd();
         GoogleMobileAd.LoadInterstitialAd();
 
-        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore("highscore", (long)Score);
+        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore("highscore", Score);
         PlayerPrefs.SetInt("Highscore", Score);
         PlayerPrefs.SetInt("DistanceCovered", (int)Controls.totalDistanceCovered);
         inputPanel.SetActive(false);
@@ -1127,7 +1127,7 @@ public class GUI_Manager : MonoBehaviour
         setNewSpaceShip.SetActive(true);
         GameOvercall.PlayerDead = false;
         hasGameStarted = true;
-         _total_player_life.GetComponent<Text>().text = string.Empty + Controls._total_lives;
+         _total_player_life.text = string.Empty + Controls._total_lives;
 
         Controls.spawnable_object = true;
         _gameloading_panel.SetActive(false);
