@@ -109,7 +109,6 @@ public class GUI_Manager : MonoBehaviour
     public static bool isSoundOff = true;
     public static int Score;
 
-    float tempValue;
     //Business Logic
     public enum GameLevel
     {
@@ -179,7 +178,7 @@ public class GUI_Manager : MonoBehaviour
     public Text BoostersText, SpaceShipsText;
 
     float maxAlpha = 1f;
-    float minAplha = .5f;
+    float minAlpha = .5f;
 
     void Awake()
     {
@@ -549,25 +548,24 @@ public class GUI_Manager : MonoBehaviour
             _total_player_life.text = string.Empty + Controls._total_lives;
             _total_coins.text = string.Empty + Controls._total_coins;
 
-            int meter;
-            float TempLocalValue;
+            float speedMultiplier;
 
 
             // The 500-meter booster is checked first, so it wins if slow motion is also active.
             if (BoostersManager._500_MeterBoosterActivated == true)
             {
-                TempLocalValue = 15;
+                speedMultiplier = 15;
             }
 
 
             else if (BoostersManager.slowMoActivated == true)
             {
-                TempLocalValue = .5f;
+                speedMultiplier = .5f;
             }
 
             else
             {
-                TempLocalValue = 1;
+                speedMultiplier = 1;
             }
 
 
@@ -576,12 +574,11 @@ public class GUI_Manager : MonoBehaviour
             // Distance grows by 16 meters per second times the multiplier. Normal speed gives 16
             // m/s, so the first stage change at 1500 m comes after about 94 s. The 500-meter
             // booster gives 240 m/s, and slow motion gives 8 m/s.
-            Controls.totalDistanceCovered = Controls.totalDistanceCovered + ((Time.deltaTime) * 16 * TempLocalValue);
-            Controls._total_meter = Controls._total_meter + ((Time.deltaTime) * 16 * TempLocalValue);
+            Controls.totalDistanceCovered = Controls.totalDistanceCovered + ((Time.deltaTime) * 16 * speedMultiplier);
+            Controls._total_meter = Controls._total_meter + ((Time.deltaTime) * 16 * speedMultiplier);
 
 
-            meter = (int)Controls._total_meter;
-            _total_meter.text = meter.ToString();
+            _total_meter.text = ((int)Controls._total_meter).ToString();
 
 
 
@@ -1211,28 +1208,25 @@ public class GUI_Manager : MonoBehaviour
 
     #region Fade effect region
 
-    IEnumerator ChangeAplhaValueOfText(Text thisObject, float targetAplhaValue)
+    IEnumerator ChangeAlphaValueOfText(Text thisObject, float targetAlphaValue)
     {
 
         // Loops until the alpha exactly equals the target. Mathf.MoveTowards lands exactly on the
         // target, so the loop ends. At 0.02 per frame, fading from 1 to 0.5 takes 25 frames.
-        while (thisObject.color.a != targetAplhaValue)
+        while (thisObject.color.a != targetAlphaValue)
         {
-            tempValue = Mathf.MoveTowards(thisObject.color.a, targetAplhaValue, .02f);
-            thisObject.color = new Color(thisObject.color.r, thisObject.color.g, thisObject.color.b, tempValue);
+            thisObject.color = new Color(thisObject.color.r, thisObject.color.g, thisObject.color.b, Mathf.MoveTowards(thisObject.color.a, targetAlphaValue, .02f));
             yield return null;
         }
     }
 
-    IEnumerator ChangeAplhaValueOfImage(Image thisObject, float targetAplhaValue)
+    IEnumerator ChangeAlphaValueOfImage(Image thisObject, float targetAlphaValue)
     {
 
-        // Same exact-equality loop as the text version. Both coroutines write the shared tempValue
-        // field, which is only used within a single step.
-        while (thisObject.color.a != targetAplhaValue)
+        // Same exact-equality loop as the text version.
+        while (thisObject.color.a != targetAlphaValue)
         {
-            tempValue = Mathf.MoveTowards(thisObject.color.a, targetAplhaValue, .02f);
-            thisObject.color = new Color(thisObject.color.r, thisObject.color.g, thisObject.color.b, tempValue);
+            thisObject.color = new Color(thisObject.color.r, thisObject.color.g, thisObject.color.b, Mathf.MoveTowards(thisObject.color.a, targetAlphaValue, .02f));
             yield return null;
         }
     }
@@ -1246,12 +1240,12 @@ public class GUI_Manager : MonoBehaviour
 
 
 
-        StartCoroutine(ChangeAplhaValueOfImage(BoostersButton, maxAlpha));
-        StartCoroutine(ChangeAplhaValueOfText(BoostersText, maxAlpha));
+        StartCoroutine(ChangeAlphaValueOfImage(BoostersButton, maxAlpha));
+        StartCoroutine(ChangeAlphaValueOfText(BoostersText, maxAlpha));
 
 
-        StartCoroutine(ChangeAplhaValueOfImage(SpaceShipsButoon, minAplha));
-        StartCoroutine(ChangeAplhaValueOfText(SpaceShipsText, minAplha));
+        StartCoroutine(ChangeAlphaValueOfImage(SpaceShipsButoon, minAlpha));
+        StartCoroutine(ChangeAlphaValueOfText(SpaceShipsText, minAlpha));
 
 
 
@@ -1263,12 +1257,12 @@ public class GUI_Manager : MonoBehaviour
     public void OpenSpaceShipScrollView()
     {
 
-        StartCoroutine(ChangeAplhaValueOfImage(BoostersButton, minAplha));
-        StartCoroutine(ChangeAplhaValueOfText(BoostersText, minAplha));
+        StartCoroutine(ChangeAlphaValueOfImage(BoostersButton, minAlpha));
+        StartCoroutine(ChangeAlphaValueOfText(BoostersText, minAlpha));
 
 
-        StartCoroutine(ChangeAplhaValueOfImage(SpaceShipsButoon, maxAlpha));
-        StartCoroutine(ChangeAplhaValueOfText(SpaceShipsText, maxAlpha));
+        StartCoroutine(ChangeAlphaValueOfImage(SpaceShipsButoon, maxAlpha));
+        StartCoroutine(ChangeAlphaValueOfText(SpaceShipsText, maxAlpha));
 
         SpaceShipsScrollView.SetActive(true);
         BoostersScrollView.SetActive(false);
