@@ -111,12 +111,12 @@ public class BoostersManager : MonoBehaviour
     /// A newly selected ship replaces the player reference. Its friend plane, shield and autopilot
     /// collider are looked up by child path, so these paths must exist under the new ship.
     /// </summary>
-    public void newFriendBoosterSet(GameObject newFriendbooster)
+    public void newFriendBoosterSet(GameObject newSpaceship)
     {
-        tempPlayer = newFriendbooster;
-        friendPlane = newFriendbooster.transform.FindChild("GameObject/Friend Booster").gameObject;
-        shieldBubble = newFriendbooster.transform.FindChild("shield").gameObject;
-        autoPilotCollider = newFriendbooster.transform.FindChild("AutoPilotCollider").gameObject;
+        tempPlayer = newSpaceship;
+        friendPlane = newSpaceship.transform.FindChild("GameObject/Friend Booster").gameObject;
+        shieldBubble = newSpaceship.transform.FindChild("shield").gameObject;
+        autoPilotCollider = newSpaceship.transform.FindChild("AutoPilotCollider").gameObject;
         print("newFriendBooster");
     }
 
