@@ -1,5 +1,5 @@
-// Plays the game as a player does, through the start's scene and frame loop (example/): one test a
-// job of shared/GAME.md, then the rules the jobs rest on. Each test starts from empty prefs and a
+// Plays the game as a player does, through the start's scene and frame loop (example/): one test for
+// each thing a player can do, then the rules those rest on. Each test starts from empty prefs and a
 // freshly loaded scene. The engine's state is static, so the tests run one at a time.
 using System.Collections.Generic;
 using System.IO;
@@ -61,7 +61,7 @@ public class GameTests
         return GUI_Manager.instance._spaceShip.transform;
     }
 
-    // Jobs
+    // What a player can do
 
     [Fact]
     public void StartLoadsTheSavedSettingsAndStartsTheServices()
@@ -336,7 +336,7 @@ public class GameTests
         Assert.Contains("\"I travelled 0 meters", Do("ShareOnFacebook"));
     }
 
-    // Rules the jobs rest on
+    // Rules those rest on
 
     [Fact]
     public void BestDistanceIsRaisedOnlyWhenBeaten()
